@@ -148,12 +148,17 @@ public class JobTests {
 		Assert.Contains("LoadLevel Destruiçao", output.ToString());
 	}
 
-	// The joystick base as FunçãoAnalogic lays it out on 800 x 600: centre (160, 150), radius 80
+	// The joystick as the host lays it out, FunçãoAnalogic first: on 800 x 600 its centre is (160, 150), radius 80
 	Controles Scooter() {
 		GameObject stick = new GameObject("Stick");
 		stick.AddComponent<GUITexture>();
 		GameObject joystick = new GameObject("Joystick");
-		joystick.AddComponent<GUITexture>().pixelInset = new Rect(-320, -230, 160, 160);
+		joystick.AddComponent<GUITexture>();
+		FunçãoAnalogic funcao = joystick.AddComponent<FunçãoAnalogic>();
+		funcao.Proporcao = 20;
+		funcao.Margem = 5;
+		funcao.Analogico = stick.transform;
+		funcao.Update();
 		GameObject scooter = new GameObject("Scooter");
 		scooter.AddComponent<Rigidbody>();
 		Controles script = scooter.AddComponent<Controles>();
@@ -169,7 +174,7 @@ public class JobTests {
 		Controles script = Scooter();
 		Input.touches = new Touch[] { new Touch { position = new Vector2(200, 190) } };
 		script.Update();
-		Assert.Equal(new Rect(-280, -190, 0, 0), script.Analogico.guiTexture.pixelInset);
+		Assert.Equal(new Rect(-280, -190, 160, 160), script.Analogico.guiTexture.pixelInset);
 		Assert.Equal(2.5f, script.AcelAtual);
 		Assert.Equal(22.5f, script.RotAtual);
 		Assert.Equal(2.5f, script.rigidbody.velocity.z);
@@ -177,7 +182,7 @@ public class JobTests {
 
 		Input.touches = new Touch[0];
 		script.Update();
-		Assert.Equal(new Rect(-320, -230, 0, 0), script.Analogico.guiTexture.pixelInset);
+		Assert.Equal(new Rect(-320, -230, 160, 160), script.Analogico.guiTexture.pixelInset);
 		Assert.Equal(1.25f, script.AcelAtual);
 		Assert.Equal(11.25f, script.RotAtual);
 	}
@@ -187,23 +192,15 @@ public class JobTests {
 		Controles script = Scooter();
 		Input.touches = new Touch[] { new Touch { position = new Vector2(300, 150) } };
 		script.Update();
-		Assert.Equal(new Rect(-320, -230, 0, 0), script.Analogico.guiTexture.pixelInset);
+		Assert.Equal(new Rect(-320, -230, 160, 160), script.Analogico.guiTexture.pixelInset);
 		Assert.Equal(0, script.AcelAtual);
 		Assert.Equal(0, script.rigidbody.velocity.magnitude);
 	}
 
 	[Fact]
 	public void FuncaoAnalogicSizesAndPlacesTheJoystick() {
-		GameObject stick = new GameObject("Stick");
-		stick.AddComponent<GUITexture>();
-		GameObject joystick = new GameObject("Joystick");
-		joystick.AddComponent<GUITexture>();
-		FunçãoAnalogic script = joystick.AddComponent<FunçãoAnalogic>();
-		script.Proporcao = 20;
-		script.Margem = 5;
-		script.Analogico = stick.transform;
-		script.Update();
-		Assert.Equal(new Rect(-320, -230, 160, 160), script.guiTexture.pixelInset);
-		Assert.Equal(new Rect(0, 0, 160, 160), stick.GetComponent<GUITexture>().pixelInset);
+		Controles script = Scooter();
+		Assert.Equal(new Rect(-320, -230, 160, 160), script.Limite.guiTexture.pixelInset);
+		Assert.Equal(new Rect(0, 0, 160, 160), script.Analogico.guiTexture.pixelInset);
 	}
 }

@@ -53,6 +53,7 @@ public class Destruição : MonoBehaviour {
 	public virtual void AddBigExplosao(Vector3 Ponto){
 		raio = camera.ScreenPointToRay(Ponto);
 		if(Physics.Raycast(raio, out hit) && hit.rigidbody) {
+			hit.transform.tag = "Player";
             //faz com que os pedacos caiam
             if (!hit.rigidbody.useGravity)
             {

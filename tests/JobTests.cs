@@ -104,6 +104,7 @@ public class JobTests {
 		Rigidbody[] bodies = Pieces();
 		Input.touches = new Touch[] { new Touch { position = new Vector2(400, 300) } };
 		script.Update();
+		Assert.Equal("Player", bodies[0].gameObject.tag);
 		Assert.All(bodies, b => Assert.True(b.useGravity));
 		Assert.True(bodies[0].velocity.z > 0);
 		Assert.True(bodies[1].velocity.x > 0);

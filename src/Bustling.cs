@@ -12,7 +12,7 @@ public class Bustling : MonoBehaviour {
 	public virtual void Update () {
 		if(Input.GetMouseButtonDown(0)){
 			Ray checkRaio = Camera.main.ScreenPointToRay(Input.mousePosition);
-			RaycastHit Teste = new RaycastHit();
+			RaycastHit Teste;
 			
 			// Only colliders within 20 units of the main camera count, and the hit object must be
 			// named exactly "Bustling".

@@ -85,15 +85,11 @@ public class Controles : MonoBehaviour {
 	}
 	//Faz o escooter andar 
 	public virtual float Move(float PosMy, float PosAy, float TamA){
-		float MVM;
 		//se move, em tamanho de altura definido pelo tamanho da imagem, em um Maximo de Acelera
-		MVM = (PosMy - PosAy) / TamA * MaxAcel;
-		return MVM;
+		return (PosMy - PosAy) / TamA * MaxAcel;
 	}
 	public virtual float Rot(float PosMx, float PosAx, float TamA){
-		float MVM;
 		// Same scaling as Move: a horizontal offset inside the radius maps into ±MaxRot.
-		MVM = (PosMx - PosAx) / TamA * MaxRot;
-		return MVM;
+		return (PosMx - PosAx) / TamA * MaxRot;
 	}
 }

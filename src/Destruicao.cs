@@ -40,8 +40,7 @@ public class Destruição : MonoBehaviour {
 				// The hit piece must have a parent, and every sibling needs a rigidbody, or this
 				// throws.
 				for(int i = 0; i < hit.transform.parent.childCount; i++){
-						Transform objeto;
-						objeto = hit.transform.parent.GetChild(i);
+						Transform objeto = hit.transform.parent.GetChild(i);
 						objeto.rigidbody.useGravity = true;
 					}
 				}
@@ -59,8 +58,7 @@ public class Destruição : MonoBehaviour {
             {
                 for (int i = 0; i < hit.transform.parent.childCount; i++)
                 {
-                    Transform objeto;
-                    objeto = hit.transform.parent.GetChild(i);
+                    Transform objeto = hit.transform.parent.GetChild(i);
                     objeto.rigidbody.useGravity = true;
                 }
             }

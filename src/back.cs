@@ -13,7 +13,7 @@ public class back : MonoBehaviour {
 		if(Input.GetMouseButtonDown(0))
         { 
 			Ray checkRaio = Camera.main.ScreenPointToRay(Input.mousePosition);
-			RaycastHit Teste = new RaycastHit();
+			RaycastHit Teste;
 			
 			if(Physics.Raycast(checkRaio, out Teste, 20)) {
 				

@@ -16,7 +16,7 @@ public class mudança : MonoBehaviour {
         if (Input.GetMouseButtonDown(0))
         { 
 			Ray checkRaio = Camera.main.ScreenPointToRay(Input.mousePosition);
-			RaycastHit Teste = new RaycastHit();
+			RaycastHit Teste;
 			
 			if(Physics.Raycast(checkRaio, out Teste, 20)) {
 				

@@ -12,7 +12,7 @@ public class Colisão : MonoBehaviour {
 	public virtual void Update () {
 	
 	}
-	public virtual void OnCollisionEnter(Collision collider){
+	public virtual void OnCollisionEnter(Collision collision){
 		// Retags this object on any collision, whatever it hit; the tag stays "Respawn"
 		// afterwards.
 		this.transform.tag = "Respawn";

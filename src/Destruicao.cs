@@ -65,10 +65,10 @@ public class Destruição : MonoBehaviour {
 
             //envia a explosão
             Collider[] Explositados = Physics.OverlapSphere(hit.point, 0.5f);
-            foreach (Collider Por in Explositados)
+            foreach (Collider Colisor in Explositados)
             {
-                if (Por.rigidbody)
-                    Por.rigidbody.AddExplosionForce(500, hit.point, 3, 1);
+                if (Colisor.rigidbody)
+                    Colisor.rigidbody.AddExplosionForce(500, hit.point, 3, 1);
 			}
 		}
 	}

@@ -4,11 +4,11 @@ using UnityEngine;
 using Xunit;
 
 // The stand-in's state is static: every test starts from an empty scene with only the camera.
-public class JobTests {
+public class ScriptTests {
 	StringWriter output = new StringWriter();
 	GameObject cam;
 
-	public JobTests() {
+	public ScriptTests() {
 		Console.SetOut(output);
 		Input.touches = new Touch[0];
 		Input.leftDown = Input.leftUp = false;
